@@ -110,7 +110,7 @@ public class SelectorNameCondition : SelectorCondition
     {
         // Names are added once each; a selected object whose name is already in the list is
         // skipped.
-        var cacheObjList = GameObjectSelector.GetSelectedTypeObject<Object>();
+        var cacheObjList = GameObjectSelector.GetSelectedTypeObject<UnityEngine.Object>();
         for (int i = 0; i < cacheObjList.Count; i++)
         {
             if (!selfExceptWords.Contains(cacheObjList[i].name))
@@ -120,7 +120,7 @@ public class SelectorNameCondition : SelectorCondition
     [ContextMenu("AddNameToExpectList")]
     public void AddNameToExpectList()
     {
-        var cacheObjList = GameObjectSelector.GetSelectedTypeObject<Object>();
+        var cacheObjList = GameObjectSelector.GetSelectedTypeObject<UnityEngine.Object>();
         for (int i = 0; i < cacheObjList.Count; i++)
         {
             if (!selfExpectWords.Contains(cacheObjList[i].name))

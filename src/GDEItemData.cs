@@ -1,0 +1,9 @@
+namespace GameDataEditor
+{
+    public class GDEItemData
+    {
+        public string Key;
+        public bool isunlcok;
+        public int money;
+    }
+}

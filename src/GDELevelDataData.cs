@@ -1,0 +1,8 @@
+namespace GameDataEditor
+{
+    public class GDELevelDataData
+    {
+        public string Key;
+        public int Weatherindex;
+    }
+}

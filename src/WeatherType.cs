@@ -1,0 +1,5 @@
+public enum WeatherType
+{
+    普通,
+    下雨,
+}
