@@ -42,7 +42,7 @@ public class GarageTests
         Assert.False(garage.rightButton.activeSelf);
         Assert.True(Play.Tween("OnlyMoney").isShow);
         Assert.Equal("$2.99", GameObject.Find("CarNeedRealMoneyText").GetComponent<Text>().text);
-        Assert.Single(garage.paints.list);
+        Assert.Equal(1, garage.paints.plane.childCount);
     }
 
     [Fact]

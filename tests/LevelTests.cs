@@ -174,8 +174,8 @@ public class LevelTests
         body.velocity = new Vector3(0, 0, -20);
         Engine.RunFrame();
         Assert.Equal(72, car.speed, 2);
-        body.velocity = new Vector3(0, 0, 40);
+        body.velocity = new Vector3(30, 0, 40);
         Engine.RunFrame();
-        Assert.Equal(144, car.speed, 2);
+        Assert.Equal(180, car.speed, 2);
     }
 }
