@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 namespace DG.Tweening
 {
-    public enum Ease { Linear, InQuad, OutQuad }
+    public enum Ease { Linear }
     public enum LoopType { Restart, Yoyo }
 
     public class Tweener
@@ -21,7 +21,6 @@ namespace DG.Tweening
         internal bool killed;
         bool relative, started;
         LoopType loopType;
-        Ease ease;
         AnimationCurve curve;
         Action onComplete;
 
@@ -30,7 +29,7 @@ namespace DG.Tweening
         public Tweener SetUpdate(bool isIndependentUpdate) { return this; } // no time scale here
         public Tweener SetRelative(bool isRelative) { relative = isRelative; return this; }
         public Tweener OnComplete(Action action) { onComplete = action; return this; }
-        public Tweener SetEase(Ease type) { ease = type; curve = null; return this; }
+        public Tweener SetEase(Ease type) { curve = null; return this; }
         public Tweener SetEase(AnimationCurve animationCurve) { curve = animationCurve; return this; }
 
         internal void Step(float dt)
@@ -48,7 +47,7 @@ namespace DG.Tweening
             started = true;
             elapsed += dt;
             float t = duration <= 0 ? 1 : Math.Min(1, elapsed / duration);
-            float k = curve != null ? curve.Evaluate(t) : ease == Ease.InQuad ? t * t : ease == Ease.OutQuad ? t * (2 - t) : t;
+            float k = curve != null ? curve.Evaluate(t) : t;
             if (set != null) set(from.Zip(to, (a, b) => a + (b - a) * k).ToArray());
             if (t < 1) return;
             if (loops < 0 || --loops > 0)

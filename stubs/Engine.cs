@@ -31,7 +31,7 @@ namespace UnityEngine
                 Call(b, "Start", null);
             }
             foreach (MonoBehaviour b in Running())
-                if (b) Call(b, "Update", null);
+                if (b && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null);
             foreach (Timer t in timers.ToArray())
             {
                 if (t.at > Time.time || !timers.Contains(t)) continue;

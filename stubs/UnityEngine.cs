@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -29,7 +30,7 @@ namespace UnityEngine
             copy.name = original.name + "(Clone)";
             foreach (Component c in map.Values.OfType<Component>())
                 for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
-                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         f.SetValue(c, Remap(f.GetValue(c), map));
             if (copy.activeInHierarchy) Engine.Wake(copy);
             return (T)(Object)copy;
