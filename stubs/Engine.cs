@@ -31,13 +31,12 @@ namespace UnityEngine
                 Call(b, "Start", null);
             }
             foreach (MonoBehaviour b in Running())
-                if (b && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null);
+                if (Runs(b)) Call(b, "Update", null);
             foreach (Timer t in timers.ToArray())
             {
                 if (t.at > Time.time || !timers.Contains(t)) continue;
-                if (t.rate > 0) t.at += t.rate; else timers.Remove(t);
+                if (t.rate > 0 && t.target) t.at += t.rate; else timers.Remove(t);
                 if (t.target) Call(t.target, t.method, null);
-                else timers.Remove(t);
             }
             DG.Tweening.DOTween.Update(deltaTime);
             if (SceneManager.pending != null) LoadPendingScene();
@@ -69,7 +68,13 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Running()
         {
-            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+            return GameObject.all.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Runs).ToList();
+        }
+
+        // A frame may disable or destroy what it has not reached yet.
+        static bool Runs(MonoBehaviour b)
+        {
+            return b && b.enabled && b.gameObject.activeInHierarchy;
         }
 
         static void LoadPendingScene()
