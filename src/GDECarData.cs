@@ -15,6 +15,6 @@ namespace GameDataEditor
         public int upDateMoney;
         public float speed, speedAdd, handl, handlAdd, rewardmultiple;
         public List<GDEItemData> paint_list, wheel_list, borad_list;
-        public GDEItemData nowpaint, nowwheel;
+        public GDEItemData nowpaint, nowwheel, nowborad;
     }
 }

@@ -117,6 +117,7 @@ public class Garage : SDKComponent {
 
     void ChangeBoard(NotificationCenter.Notification note)
     {
+        GetNowCar().nowborad = ((ItemBuyButton)note.sender).data;
         NotificationCenter.DefaultCenter.PostNotification(this, "FreashPartyBusSurface");
         MasterAudio.PlaySound("WheelUpdate");
     }

@@ -525,9 +525,8 @@ public class SelectorTransformCondition : SelectorCondition
     {
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
-            // The rotation methods read world rotation, not local, and Euler angles fall in 0 to
-            // 360, so -90 shows up as 270.
-            if (!CompareFloat(targetSelector.results[i].transform.rotation.eulerAngles.x, targetValue, flag))
+            // Euler angles fall in 0 to 360, so -90 shows up as 270.
+            if (!CompareFloat(targetSelector.results[i].transform.localEulerAngles.x, targetValue, flag))
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
@@ -539,7 +538,7 @@ public class SelectorTransformCondition : SelectorCondition
     {
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
-            if (!CompareFloat(targetSelector.results[i].transform.rotation.eulerAngles.y, targetValue, flag))
+            if (!CompareFloat(targetSelector.results[i].transform.localEulerAngles.y, targetValue, flag))
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
@@ -551,7 +550,7 @@ public class SelectorTransformCondition : SelectorCondition
     {
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
-            if (!CompareFloat(targetSelector.results[i].transform.rotation.eulerAngles.z, targetValue, flag))
+            if (!CompareFloat(targetSelector.results[i].transform.localEulerAngles.z, targetValue, flag))
             {
                 targetSelector.results.RemoveAt(i);
                 i--;

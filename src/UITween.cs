@@ -140,6 +140,7 @@ public class UITween : MonoBehaviour
     // 父节点对象引用.
     private RectTransform rectTransform;
     private Graphic image;
+    private Tweener tweener;
 
     // Use this for initialization.
     void Awake()
@@ -197,9 +198,9 @@ public class UITween : MonoBehaviour
         this.isHide = false;
         // The message fires after showDelayTime on a separate timer, whether or not the tween
         // runs. DontRequireReceiver avoids an error when nothing on this GameObject handles it.
-        DOVirtual.DelayedCall(showDelayTime, () => SendMessage("YILIUIShow", SendMessageOptions.DontRequireReceiver), ignoreTimeScale);
-        // Stays null only if tweenType matches no case below, in which case no ease is applied.
-        Tweener tweener = null;
+        DOVirtual.DelayedCall(showDelayTime, () => SendMessage("YILIUIShow", SendMessageOptions.DontRequireReceiver), ignoreTimeScale).SetLink(gameObject);
+        // The earlier show or hide stops here, so its completion cannot clear isTweening or chain early.
+        if (tweener != null) tweener.Kill();
 
         switch (this.tweenType)
         {
@@ -306,8 +307,8 @@ public class UITween : MonoBehaviour
     {
         this.isShow = false;
         this.isHide = true;
-        DOVirtual.DelayedCall(hideDelayTime, () => SendMessage("YILIUIHide", SendMessageOptions.DontRequireReceiver), ignoreTimeScale);
-        Tweener tweener = null;
+        DOVirtual.DelayedCall(hideDelayTime, () => SendMessage("YILIUIHide", SendMessageOptions.DontRequireReceiver), ignoreTimeScale).SetLink(gameObject);
+        if (tweener != null) tweener.Kill();
 
         // 类型.
         switch (this.tweenType)
@@ -484,8 +485,7 @@ public class UITween : MonoBehaviour
         {
             // 位置.
             case UITweenType.uiPosition:
-                // Uses the field cached in Awake rather than the lazy getter.
-                rectTransform.DOKill(false);
+                this.transform.DOKill(false);
                 if (!isTransfromPosition)
                 {
                     GetRectTrandform().anchoredPosition3D = this.showTargetPosition;
@@ -547,7 +547,7 @@ public class UITween : MonoBehaviour
         {
             // 位置.
             case UITweenType.uiPosition:
-                rectTransform.DOKill(false);
+                this.transform.DOKill(false);
                 if (!isTransfromPosition)
                 {
                     GetRectTrandform().anchoredPosition3D = this.hidePosition;

@@ -23,6 +23,7 @@ namespace DG.Tweening
         LoopType loopType;
         AnimationCurve curve;
         Action onComplete;
+        GameObject link;
 
         public Tweener SetDelay(float seconds) { delay = seconds; return this; }
         public Tweener SetLoops(int count, LoopType type) { loops = count; loopType = type; return this; }
@@ -31,10 +32,12 @@ namespace DG.Tweening
         public Tweener OnComplete(Action action) { onComplete = action; return this; }
         public Tweener SetEase(Ease type) { curve = null; return this; }
         public Tweener SetEase(AnimationCurve animationCurve) { curve = animationCurve; return this; }
+        public Tweener SetLink(GameObject gameObject) { link = gameObject; return this; }
+        public void Kill() { killed = true; }
 
         internal void Step(float dt)
         {
-            if (target is UnityEngine.Object o && !o) { killed = true; return; }
+            if (target is UnityEngine.Object o && !o || link is GameObject g && !g) { killed = true; return; }
             delay -= dt;
             if (delay > 0) return;
             dt = Math.Min(dt, -delay);

@@ -147,6 +147,7 @@ public class GarageTests
         garage.wheels.list[0].GetComponent<ItemBuyButton>().OnClick();
         Assert.Equal("Wheel_Basic", garage.GetNowCar().nowwheel.Key);
         garage.borads.list[0].GetComponent<ItemBuyButton>().OnClick();
+        Assert.Equal("Board_Basic", garage.GetNowCar().nowborad.Key);
         Assert.Equal("WheelUpdate", MasterAudio.played[MasterAudio.played.Count - 1]);
     }
 

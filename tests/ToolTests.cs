@@ -43,6 +43,19 @@ public class ToolTests
         UITween.SetTweenHide("Panel");
         Assert.Equal(new Vector3(0, -1000, 0), rect.anchoredPosition3D);
         Assert.True(panel.isHide);
+        UITween.ShowTween("Panel");
+        Engine.Run(0.2f);
+        UITween.HideTween("Panel");
+        Engine.Run(0.6f);
+        Assert.Equal(new Vector3(0, -1000, 0), rect.anchoredPosition3D);
+        UITween cube = new GameObject("Cube").AddComponent<UITween>();
+        cube.tweenName = "Cube";
+        cube.isTransfromPosition = true;
+        cube.hidePosition = new Vector3(0, -1000, 0);
+        UITween.ShowTween("Cube");
+        UITween.SetTweenHide("Cube");
+        Engine.Run(0.2f);
+        Assert.Equal(new Vector3(0, -1000, 0), cube.transform.localPosition);
     }
 
     [Fact]
