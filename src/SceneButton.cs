@@ -1,4 +1,3 @@
-using System;
 using GameDataEditor;
 using UnityEngine;
 using UnityEngine.UI;
@@ -30,12 +29,12 @@ public class SceneButton : SDKComponent
         if (WatchADsReward != null)
         {
             // Finishing the ad unlocks the map the same way a purchase does.
-            WatchADsReward.finishWatchAdAction = new Action(this.SuccessFullyUpgradeCars);
-            WatchADsReward.availableActionButton = new Action<RewardWatchAdButton>(OnClickWatchVideo);
+            WatchADsReward.finishWatchAdAction = SuccessfullyUnlockMap;
+            WatchADsReward.availableActionButton = OnClickWatchVideo;
         }
     }
 
-    private void SuccessFullyUpgradeCars()
+    private void SuccessfullyUnlockMap()
     {
         data.isunlcok = true;
         Main.Sington().GetUserData().nowScene = data.Key;
@@ -164,7 +163,7 @@ public class SceneButton : SDKComponent
         LoadData(data.Key);
         MasterAudio.PlaySound("Buy", 1);
         NotificationCenter.DefaultCenter.PostNotification(this, "FreashSceneChoose");
-        SuccessFullyUpgradeCars();
+        SuccessfullyUnlockMap();
     }
 
     private void BuyYes()
