@@ -39,7 +39,7 @@ public class DayItem : MonoBehaviour
 	{
 		day.enabled = false;
 		ToDayImage.enabled = true;
-        day.color = new Color(1,1,1);
+        day.color = Color.white;
 		// Invoke looks the method up by name, so renaming PlayGetCoins breaks it silently; coins
 		// arrive one second later.
 		Invoke("PlayGetCoins",1);

@@ -87,7 +87,7 @@ public class PassengerNode : MissionNode
         // Both lists must be non-empty. Random.Range with ints excludes the upper bound, so every
         // index is valid.
         Transform tempTrans = peopleCreatePos[Random.Range(0, peopleCreatePos.Count)];
-        NowPeople = (Instantiate(Peoples[Random.Range(0,Peoples.Count)],tempTrans.position,tempTrans.rotation) as GameObject).GetComponent<DancePeople>();
+        NowPeople = Instantiate(Peoples[Random.Range(0,Peoples.Count)],tempTrans.position,tempTrans.rotation).GetComponent<DancePeople>();
     }
     // over Mission
     public override void MissionComplete()
