@@ -63,16 +63,16 @@ public class SelectorNameCondition : SelectorCondition
         {
             if (targetSelector.results[i].transform.parent != null)
             {
-                bool isInParentWords = true;
+                bool isOutOfParentWords = true;
                 for (int j = 0; j < parentWords.Count; j++)
                 {
                     if (targetSelector.results[i].transform.parent.name.Contains(parentWords[j]))
                     {
-                        isInParentWords = false;
+                        isOutOfParentWords = false;
                         break;
                     }
                 }
-                if (isInParentWords)
+                if (isOutOfParentWords)
                 {
                     targetSelector.results.RemoveAt(i);
                     i--;
@@ -87,18 +87,18 @@ public class SelectorNameCondition : SelectorCondition
     {
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
-            bool isInExpectWords = true;
+            bool isOutOfExpectWords = true;
             for (int j = 0; j < expectWords.Count; j++)
             {
                 if (targetSelector.results[i].name.Contains(expectWords[j]))
                 {
-                    isInExpectWords = false;
+                    isOutOfExpectWords = false;
                     break;
                 }
 
             }
 
-            if (isInExpectWords)
+            if (isOutOfExpectWords)
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
@@ -187,16 +187,16 @@ public class SelectorRendererCondition : SelectorCondition
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
             var renderer = targetSelector.results[i] as Renderer;
-            bool isInExceptList = true;
+            bool isOutOfExpectList = true;
             for (int j = 0; j < expectMaterialList.Count; j++)
             {
                 if (ContainTargetMaterial(renderer, expectMaterialList[j]))
                 {
-                    isInExceptList = false;
+                    isOutOfExpectList = false;
                     break;
                 }
             }
-            if (isInExceptList)
+            if (isOutOfExpectList)
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
@@ -237,16 +237,16 @@ public class SelectorRendererCondition : SelectorCondition
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
             var renderer = targetSelector.results[i] as Renderer;
-            bool isInExceptList = true;
+            bool isOutOfExpectList = true;
             for (int j = 0; j < expectTextureList.Count; j++)
             {
                 if (ContainTargetTexture(renderer, targetPropertyName, expectTextureList[j]))
                 {
-                    isInExceptList = false;
+                    isOutOfExpectList = false;
                     break;
                 }
             }
-            if (isInExceptList)
+            if (isOutOfExpectList)
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
@@ -347,17 +347,17 @@ public class SelectorTagAndLayerCondition : SelectorCondition
     {
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
-            bool isInExpectList = true;
+            bool isOutOfExpectList = true;
             for (int j = 0; j < expectTags.Count; j++)
             {
 
                 if (targetSelector.results[i].tag.Contains(expectTags[j]))
                 {
-                    isInExpectList = false;
+                    isOutOfExpectList = false;
                     break;
                 }
             }
-            if (isInExpectList)
+            if (isOutOfExpectList)
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
@@ -437,16 +437,16 @@ public class SelectorTextCondition : SelectorCondition
         for (int i = 0; i < targetSelector.results.Count; i++)
         {
             var cacheSelectText = (targetSelector.results[i] as Text);
-            bool isInExceptList = true;
+            bool isOutOfExpectList = true;
             for (int j = 0; j < expectFontList.Count; j++)
             {
                 if (cacheSelectText.font == expectFontList[j])
                 {
-                    isInExceptList = false;
+                    isOutOfExpectList = false;
                     break;
                 }
             }
-            if (isInExceptList)
+            if (isOutOfExpectList)
             {
                 targetSelector.results.RemoveAt(i);
                 i--;
